@@ -220,10 +220,6 @@ public class play_Match : MonoBehaviour
 		this.btn = Statuss.Play_quick_match;
 	}
 
-	static play_Match()
-	{
-	}
-
 	public virtual void  Start()
 	{
 		flag_player_no = PlayerPrefs.GetInt("flag_player_no");
