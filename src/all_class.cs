@@ -479,7 +479,6 @@ public class TimedObjectDestructor : MonoBehaviour
 
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum Arrow_
 {
@@ -489,7 +488,6 @@ public enum Arrow_
 	back_oplayer,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum ConstraintAxis
 {
@@ -498,7 +496,6 @@ public enum ConstraintAxis
 	Z,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum ControlState
 {
@@ -511,7 +508,6 @@ public enum ControlState
 	WaitingForNoFingers,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum Key
 {
@@ -519,7 +515,6 @@ public enum Key
 	back,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum Status
 {
@@ -535,7 +530,6 @@ public enum Status
 	Helps,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum Statuss
 {
@@ -547,7 +541,6 @@ public enum Statuss
 	New_tounament,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum _setting
 {
@@ -556,7 +549,6 @@ public enum _setting
 	Speaker,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum atn_oplayermation
 {
@@ -565,7 +557,6 @@ public enum atn_oplayermation
 	oplayer_out,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum atn_playermation
 {
@@ -574,7 +565,6 @@ public enum atn_playermation
 	player_out,
 }
 
-/// All Enums-UnityScript
 [System.Serializable]
 public enum statuss
 {
